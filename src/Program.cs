@@ -11,7 +11,7 @@ namespace Shooter
         static void Main(string[] args)
         {
             // The using block disposes the game and its graphics resources once Run returns.
-            using (Game1 game = new Game1())
+            using (GameMain game = new GameMain())
             {
                 game.Run();
             }
