@@ -41,7 +41,7 @@ namespace Shooter
         /// frametime is in milliseconds. Fade mode 2 starts fully opaque at alpha 255, and every
         /// other mode starts at 1.
         /// </summary>
-        public void Initialize(Texture2D texture, Vector2 position, int frameWidth, int frameHeight, int frameCount, int frametime, Color color, float scale, bool looping, int fade)
+        public void Initialize(Texture2D texture, Vector2 position, int frameWidth, int frameHeight, int frameCount, int frametime, Color color, float scale, bool looping, int fade = 0)
         {
 
             this.color = color;

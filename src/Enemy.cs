@@ -37,6 +37,10 @@ namespace Shooter
         }
 
         public byte enemyType = 1;
+        /// <summary>
+        /// The kind GameMain spawned: Normal, Zigzag, Missile or Boss.
+        /// </summary>
+        public string Type;
         public bool Active = true;
         public bool Slow = false;
         public int Health = 100;

@@ -246,11 +246,14 @@ namespace Shooter
             playerPosition = new Vector2(GraphicsDevice.Viewport.TitleSafeArea.X,
                 GraphicsDevice.Viewport.TitleSafeArea.Y + GraphicsDevice.Viewport.TitleSafeArea.Height / 2);
 
-            player.Initialize(playerAnimation, playerPosition);
+            // The look, look-up, look-down, sticky and stars layers stay inactive: this game draws
+            // only the ship's own animation. The ship starts with the health restored after a death.
+            player.Initialize(Content, 10, new Animation(), new Animation(), new Animation(), new Animation(), new Animation(), playerAnimation, playerPosition, 0, 0);
+            player.Health = 100;
 
             //Load the parallaxing background
-            bgLayer1.Initialize(Content, "Parallax1", GraphicsDevice.Viewport.Width, -1);
-            bgLayer2.Initialize(Content, "Parallax2", GraphicsDevice.Viewport.Width, -2);
+            bgLayer1.Initialize(Content, Content.Load<Texture2D>("Parallax1"), GraphicsDevice.Viewport.Width, -1);
+            bgLayer2.Initialize(Content, Content.Load<Texture2D>("Parallax2"), GraphicsDevice.Viewport.Width, -2);
 
             //Load background image
             mainBackground = Content.Load<Texture2D>("Background");
@@ -885,7 +888,8 @@ namespace Shooter
             if (enemy != null && enemies != null)
             {
                 enemies.Add(enemy);
-                enemy.Initialize(type, enemyAnimation, position);
+                enemy.Initialize(null, enemyAnimation, new Animation(), new Animation(), new Animation(), position, 2, 1);
+                enemy.Type = type;
             }
         }
 
@@ -947,7 +951,8 @@ namespace Shooter
             enemies.Add(enemy);
 
             //Initialize it
-            enemy.Initialize(type, enemyAnimation, position);
+            enemy.Initialize(null, enemyAnimation, new Animation(), new Animation(), new Animation(), position, 2, 1);
+            enemy.Type = type;
         }
 
         /// <summary>
@@ -959,7 +964,8 @@ namespace Shooter
             laserSound.Play();
 
             Projectile projectile = new Projectile();
-            projectile.Initialize(GraphicsDevice.Viewport, projectileTexture, position, type);
+            // A projectile flies right only at damage 69 or 99.
+            projectile.Initialize(GraphicsDevice.Viewport, projectileTexture, position, 0, 69, 0);
             projectiles.Add(projectile);
         }
 
