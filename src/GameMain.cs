@@ -506,6 +506,8 @@ namespace Shooter
                 mIsGameScreenShown = false;
                 mIsCreditScreenShown = false;
                 mIsScoreScreenShown = false;
+                // As on the score screen, the held Back must not also open the credits.
+                buttonPressed = true;
             }
             else
             {
