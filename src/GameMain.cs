@@ -890,6 +890,7 @@ namespace Shooter
             if (enemy != null && enemies != null)
             {
                 enemies.Add(enemy);
+                // Enemy type 1 draws only the first animation, with no shadow.
                 enemy.Initialize(null, enemyAnimation, new Animation(), new Animation(), new Animation(), position, 2, 1);
                 enemy.Type = type;
             }
@@ -953,6 +954,7 @@ namespace Shooter
             enemies.Add(enemy);
 
             //Initialize it
+            // Enemy type 1 draws only the first animation, with no shadow.
             enemy.Initialize(null, enemyAnimation, new Animation(), new Animation(), new Animation(), position, 2, 1);
             enemy.Type = type;
         }
