@@ -70,7 +70,7 @@ namespace Shooter.Tests
             shots.Clear();
             VirtualGamePad.SetAxis(VirtualGamePad.RightTrigger, VirtualGamePad.FullyDown);
             for (int i = 0; i < 60 && shots.Count == 0; i++)
-                driver.Game.RunOneFrame();
+                driver.Frames(1);
             VirtualGamePad.SetAxis(VirtualGamePad.RightTrigger, VirtualGamePad.Released);
             return shots.Count;
         }

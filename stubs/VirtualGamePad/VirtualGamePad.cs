@@ -4,7 +4,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Threading;
 
@@ -118,7 +117,9 @@ public static unsafe class VirtualGamePad
     internal static void RunKeyboard()
     {
         const uint needed = SDL_INIT_VIDEO | SDL_INIT_JOYSTICK | SDL_INIT_GAMECONTROLLER;
-        while (!LoadSdl() || wasInit(needed) != needed)
+        while (!LoadSdl())
+            Thread.Sleep(50);
+        while (wasInit(needed) != needed)
             Thread.Sleep(50);
         Attach();
         addEventWatch(&RememberKeyDown, IntPtr.Zero);
