@@ -25,10 +25,10 @@ namespace Shooter
             texture = bgTexture;
             this.speed = speed;
 
-            // One tile more than fits across the screen, so the wrap never leaves a gap; with a
-            // 800-wide screen and 300-wide texture that is 800/300+1 = 3 tiles. Integer division
-            // truncates, and a texture wider than the screen still yields one tile.
-            positions = new Vector2[screenWidth / texture.Width + 1];
+            // One tile more than it takes to cover the screen, so the wrap never leaves a gap; with
+            // a 800-wide screen and 300-wide texture that is 3+1 = 4 tiles, and a texture as wide
+            // as the screen or wider yields two.
+            positions = new Vector2[(screenWidth + texture.Width - 1) / texture.Width + 1];
 
             for (int i = 0; i < positions.Length; i++)
             {
@@ -48,17 +48,17 @@ namespace Shooter
                 positions[i].X += speed;
                 if (speed > 0)
                 {
-                    // A tile that runs past the last slot jumps to one width left of the screen,
-                    // keeping the row contiguous.
+                    // A tile that runs past the last slot jumps the row's width to the left,
+                    // keeping its overshoot so the row stays contiguous.
                     if (positions[i].X >= (texture.Width * (positions.Length - 1)))
-                        positions[i].X = -texture.Width;
+                        positions[i].X -= texture.Width * positions.Length;
                 }
                 else
                 {
-                    // A tile fully off the left edge jumps to the last slot, e.g. with 3 tiles of
-                    // width 300 it moves from -300 to 600.
+                    // A tile fully off the left edge jumps the row's width to the right, e.g. with
+                    // 3 tiles of width 300 it moves from -300 to 600, and from -305 to 595.
                     if (positions[i].X <= -texture.Width)
-                        positions[i].X = (texture.Width) * (positions.Length - 1);
+                        positions[i].X += texture.Width * positions.Length;
                 }
             }
         }
