@@ -628,12 +628,14 @@ namespace Shooter
             if (player.Health <= 0)
             {
                 // On death the score goes to the high-score table and is reset to zero inside
-                // UpdateScore. Health refills and the cannon is lost. The ship keeps its position.
+                // UpdateScore. Health refills, the cannon is lost and the damage mark goes back to
+                // zero with the score. The ship keeps its position.
                 AddExplosion(player.Position);
                 UpdateScore();
                 player.Health = 100;
                 hasCannon = false;
                 scoreAtCannon = 0;
+                scoreAtDamage = 0;
             }
 
         }
