@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
 using Xunit;
 
 namespace Shooter.Tests
@@ -59,6 +61,14 @@ namespace Shooter.Tests
                 Assert.Equal(1, ShotsOfOnePull(driver, shots));
                 driver.Set("score", 750);
                 Assert.Equal(3, ShotsOfOnePull(driver, shots));
+
+                // A ram that kills the ship starts the next run's count from zero.
+                driver.Get<Player>("player").Health = 10;
+                driver.Game.AddEnemySpawn("Normal", new Vector2(0, 360));
+                driver.Frames(3);
+                Assert.Equal(100, driver.Get<Player>("player").Health);
+                driver.Set("score", 750);
+                Assert.Equal(3, ShotsOfOnePull(driver, shots));
             }
         }
 
@@ -73,6 +83,31 @@ namespace Shooter.Tests
                 driver.Frames(1);
             VirtualGamePad.SetAxis(VirtualGamePad.RightTrigger, VirtualGamePad.Released);
             return shots.Count;
+        }
+
+        [Fact]
+        public void BackgroundTilesStayEdgeToEdgeAcrossTheScreen()
+        {
+            using (GameDriver driver = new GameDriver())
+            {
+                Texture2D texture = new Texture2D(driver.Game.GraphicsDevice, 300, 1);
+                // Neither the 800-wide screen nor the speeds are a multiple of the 300-wide texture.
+                foreach (int speed in new[] { 7, -7 })
+                {
+                    ParallaxingBackground background = new ParallaxingBackground();
+                    background.Initialize(null, texture, 800, speed);
+                    Vector2[] positions = (Vector2[])typeof(ParallaxingBackground)
+                        .GetField("positions", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(background);
+                    for (int step = 0; step < 200; step++)
+                    {
+                        background.Update();
+                        float[] xs = positions.Select(p => p.X).OrderBy(x => x).ToArray();
+                        Assert.True(xs[0] <= 0 && xs[xs.Length - 1] + 300 >= 800, string.Join(" ", xs));
+                        for (int i = 1; i < xs.Length; i++)
+                            Assert.Equal(300, xs[i] - xs[i - 1]);
+                    }
+                }
+            }
         }
 
         [Fact]
