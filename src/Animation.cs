@@ -108,6 +108,7 @@ namespace Shooter
                     if (mAlphaValue >= 255)
                     {
                         fade = 0;
+                        color = Color.White;
                     }
                 }
             }
@@ -123,6 +124,7 @@ namespace Shooter
                     if (mAlphaValue <= 0)
                     {
                         fade = 0;
+                        color = Color.Transparent;
                     }
                 }
             }

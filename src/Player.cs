@@ -184,6 +184,8 @@ namespace Shooter
             opendoor = false;
             freeMove = true;
             blind = false;
+            sticky = false;
+            speedup = false;
             effectTimer = 300;
             effectTimer2 = 0;
             Keys = 0;
@@ -412,6 +414,8 @@ namespace Shooter
                     LookUpAnimation.color = new Color(255, 255, 255, 20);
                     LookDownAnimation.color = new Color(255, 255, 255, 20);
                     StickyAnimation.color = new Color(255, 255, 255, 20);
+                    StarsAnimation.color = new Color(255, 255, 255, 255);
+                    WalkerAnimation.color = new Color(255, 255, 255, 255);
                 }
                 if (invisible)
                 {

@@ -118,7 +118,8 @@ namespace Shooter
                 for (int j = 0; j < defenses.Count; j++)
                 {
                     var d = defenses[j];
-                    if (d.WorldRectangle.Intersects(o.WorldRectangle))
+                    // A defense killed earlier this pass is still listed until World.Update ends.
+                    if (d.Life > 0 && d.WorldRectangle.Intersects(o.WorldRectangle))
                     {
                         d.Life -= o.Attack;
                         o.Life -= o.Attack;
