@@ -26,9 +26,9 @@ namespace Shooter.Tests
         public readonly string SaveFile;
         public bool Exited;
 
-        public GameDriver(string storage = null)
+        public GameDriver()
         {
-            storage = storage ?? Path.Combine(Path.GetTempPath(), "shooter-tests", Guid.NewGuid().ToString());
+            string storage = Path.Combine(Path.GetTempPath(), "shooter-tests", Guid.NewGuid().ToString());
             Environment.SetEnvironmentVariable("XNA_STORAGE_ROOT", storage);
             SaveFile = Path.Combine(storage, "HighScores", "scores.sav");
             Game = new GameMain();
