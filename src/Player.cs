@@ -313,8 +313,7 @@ namespace Shooter
             }
             else
             {
-                Color myc3 = new Color(alphaR, alphaR, alphaR, alphaR);
-                FastAnimation.color = myc3;
+                FastAnimation.color = new Color(alphaR, alphaR, alphaR, alphaR);
             }
 
             if (ghostMode)
@@ -574,15 +573,14 @@ namespace Shooter
                         // Health to 0.
                         if (blowup)
                         {
-                            Color myColor2 = default(Color);
-                            myColor2 = new Color((byte)MathHelper.Clamp(eAlphaValue, 0, 255), (byte)MathHelper.Clamp(eAlphaValue, 0, 255), (byte)MathHelper.Clamp(eAlphaValue, 0, 255), (byte)MathHelper.Clamp(eAlphaValue, 0, 255));
+                            Color explosionColor = new Color(MathHelper.Clamp(eAlphaValue, 0, 255), MathHelper.Clamp(eAlphaValue, 0, 255), MathHelper.Clamp(eAlphaValue, 0, 255), MathHelper.Clamp(eAlphaValue, 0, 255));
 
                             if (eAlphaValue > 0)
                             {
                                 explodeScale = explodeScale + .1f;
                                 eAlphaValue = eAlphaValue - 5;
 
-                                spriteBatch.Draw(explosion, new Vector2(Position.X, Position.Y), null, myColor2, 0, new Vector2(explosion.Width / 2, explosion.Height / 2), explodeScale, SpriteEffects.None, 1);
+                                spriteBatch.Draw(explosion, new Vector2(Position.X, Position.Y), null, explosionColor, 0, new Vector2(explosion.Width / 2, explosion.Height / 2), explodeScale, SpriteEffects.None, 1);
                             }
                             else
                             {
@@ -620,8 +618,8 @@ namespace Shooter
                 }
 
                 // Shadow opacity follows the bob: yinc from -5 to 5 gives alpha 150 to 250.
-                Color myc = new Color(220, 220, 220, 200 + (yinc * 10));
-                spriteBatch.Draw(shadow, new Vector2(Position.X - 2, Position.Y + 30), null, myc, 0, new Vector2(shadow.Width / 2, shadow.Height / 2), 1f, SpriteEffects.None, 1);
+                Color shadowColor = new Color(220, 220, 220, 200 + (yinc * 10));
+                spriteBatch.Draw(shadow, new Vector2(Position.X - 2, Position.Y + 30), null, shadowColor, 0, new Vector2(shadow.Width / 2, shadow.Height / 2), 1f, SpriteEffects.None, 1);
 
                 // Ghost mode clears the tag and costume every frame it is drawn.
                 tagged = false;
@@ -663,8 +661,7 @@ namespace Shooter
             if (tagged && !invisible && alphait > 0)
             {
                 alphait--;
-                Color myColor3 = default(Color);
-                myColor3 = new Color((byte)MathHelper.Clamp(cAlphaValue, 0, 255), (byte)MathHelper.Clamp(cAlphaValue, 0, 255), (byte)MathHelper.Clamp(cAlphaValue, 0, 255), (byte)MathHelper.Clamp(cAlphaValue, 0, 255));
+                Color crownColor = new Color(MathHelper.Clamp(cAlphaValue, 0, 255), MathHelper.Clamp(cAlphaValue, 0, 255), MathHelper.Clamp(cAlphaValue, 0, 255), MathHelper.Clamp(cAlphaValue, 0, 255));
 
                 // Crown alpha moves by 5 and reverses once it leaves 0..255. The color is clamped,
                 // so the short overshoot shows as fully on or off.
@@ -673,10 +670,10 @@ namespace Shooter
                     incAlphaValue *= -1;
                 }
                 cAlphaValue += incAlphaValue;
-                spriteBatch.Draw(crown, new Vector2(Position.X, Position.Y), null, myColor3, 0, new Vector2(crown.Width / 2, crown.Height / 2), 1f, SpriteEffects.None, 1);
+                spriteBatch.Draw(crown, new Vector2(Position.X, Position.Y), null, crownColor, 0, new Vector2(crown.Width / 2, crown.Height / 2), 1f, SpriteEffects.None, 1);
                 if (!pressedX)
                 {
-                    spriteBatch.Draw(pressX, new Vector2(Position.X, Position.Y), null, myColor3, 0, new Vector2(crown.Width / 2, crown.Height / 2), 1f, SpriteEffects.None, 1);
+                    spriteBatch.Draw(pressX, new Vector2(Position.X, Position.Y), null, crownColor, 0, new Vector2(crown.Width / 2, crown.Height / 2), 1f, SpriteEffects.None, 1);
                 }
             }
 
