@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Xml.Serialization;
@@ -76,6 +77,20 @@ namespace Shooter.Tests
                 SaveGameData data = (SaveGameData)new XmlSerializer(typeof(SaveGameData)).Deserialize(stream);
                 return new[] { data.topScore1, data.topScore2, data.topScore3 };
             }
+        }
+
+        /// <summary>
+        /// Holds the trigger until the ship fires, and counts what that pull added.
+        /// </summary>
+        public int ShotsOfOnePull()
+        {
+            List<Projectile> shots = Get<List<Projectile>>("projectiles");
+            shots.Clear();
+            VirtualGamePad.SetAxis(VirtualGamePad.RightTrigger, VirtualGamePad.FullyDown);
+            for (int i = 0; i < 60 && shots.Count == 0; i++)
+                Frames(1);
+            VirtualGamePad.SetAxis(VirtualGamePad.RightTrigger, VirtualGamePad.Released);
+            return shots.Count;
         }
 
         public void Frames(int count)

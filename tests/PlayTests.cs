@@ -14,12 +14,8 @@ namespace Shooter.Tests
                 driver.StartPlay();
                 // The ship starts at the left edge, halfway down.
                 driver.Game.AddEnemySpawn("Normal", new Vector2(400, 360));
-                List<Projectile> shots = driver.Get<List<Projectile>>("projectiles");
-                VirtualGamePad.SetAxis(VirtualGamePad.RightTrigger, VirtualGamePad.FullyDown);
-                for (int i = 0; i < 60 && shots.Count == 0; i++)
-                    driver.Frames(1);
-                VirtualGamePad.SetAxis(VirtualGamePad.RightTrigger, VirtualGamePad.Released);
-                Projectile shot = shots[0];
+                Assert.Equal(1, driver.ShotsOfOnePull());
+                Projectile shot = driver.Get<List<Projectile>>("projectiles")[0];
                 float startX = shot.Position.X;
                 driver.Frames(1);
                 Assert.True(shot.Position.X > startX);

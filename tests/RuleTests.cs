@@ -58,9 +58,9 @@ namespace Shooter.Tests
                 Assert.Equal("Not Ready", driver.Get<string>("cannonReady"));
 
                 driver.Set("score", 749);
-                Assert.Equal(1, ShotsOfOnePull(driver, shots));
+                Assert.Equal(1, driver.ShotsOfOnePull());
                 driver.Set("score", 750);
-                Assert.Equal(3, ShotsOfOnePull(driver, shots));
+                Assert.Equal(3, driver.ShotsOfOnePull());
 
                 // A ram that kills the ship starts the next run's count from zero.
                 driver.Get<Player>("player").Health = 10;
@@ -68,21 +68,8 @@ namespace Shooter.Tests
                 driver.Frames(3);
                 Assert.Equal(100, driver.Get<Player>("player").Health);
                 driver.Set("score", 750);
-                Assert.Equal(3, ShotsOfOnePull(driver, shots));
+                Assert.Equal(3, driver.ShotsOfOnePull());
             }
-        }
-
-        /// <summary>
-        /// Holds the trigger until the ship fires, and counts what that pull added.
-        /// </summary>
-        static int ShotsOfOnePull(GameDriver driver, List<Projectile> shots)
-        {
-            shots.Clear();
-            VirtualGamePad.SetAxis(VirtualGamePad.RightTrigger, VirtualGamePad.FullyDown);
-            for (int i = 0; i < 60 && shots.Count == 0; i++)
-                driver.Frames(1);
-            VirtualGamePad.SetAxis(VirtualGamePad.RightTrigger, VirtualGamePad.Released);
-            return shots.Count;
         }
 
         [Fact]
