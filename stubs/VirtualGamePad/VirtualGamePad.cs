@@ -128,7 +128,7 @@ public static unsafe class VirtualGamePad
             byte* keys = getKeyboardState(null);
             long now = Environment.TickCount64;
             Func<int, bool> held = key => keys[key] != 0 || now - Volatile.Read(ref lastKeyDown[key]) < TapMilliseconds;
-            foreach (int button in new[] { Start, Back, A, B, X, Y, RightShoulder })
+            foreach (int button in KeyButtons.Select(pair => pair.button).Distinct())
                 setButton(joystick, button, KeyButtons.Any(pair => pair.button == button && held(pair.key)) ? (byte)1 : (byte)0);
             setAxis(joystick, LeftX, (short)((held(KeyRight) ? short.MaxValue : 0) - (held(KeyLeft) ? short.MaxValue : 0)));
             setAxis(joystick, LeftY, (short)((held(KeyDown) ? short.MaxValue : 0) - (held(KeyUp) ? short.MaxValue : 0)));
